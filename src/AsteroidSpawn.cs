@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class AsteroidSpawn : MonoBehaviour
+{
+
+    public Rigidbody2D asteroid;
+    public Rigidbody2D asteroidInstance;
+    Vector3 bulletPosition;
+
+    // Use this for initialization
+    void Start()
+    {
+        // Spawns every 2/difficulty seconds. At difficulty 4 that is one asteroid every 0.5 s.
+        InvokeRepeating("Initiate", 0f, 2f / PlayerPrefs.GetInt("difficulty"));
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void Initiate()
+    {
+        // Asteroids enter at the left edge, x = -10, at a random height.
+        bulletPosition = new Vector3(-10f, Random.Range(-4.5f, 4f));
+        asteroidInstance = Instantiate(asteroid, bulletPosition, Quaternion.identity) as Rigidbody2D;
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class BattleMenu : MonoBehaviour
+{
+    private GUILayer gLayer;
+    void Start()
+    {
+        gLayer = Camera.main.GetComponent<GUILayer>();
+    }
+
+    /// <summary>
+    /// Forwards a touch to the GUI element under it by sending OnMouseDown.
+    /// </summary>
+    void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            if (Input.GetTouch(0).phase == TouchPhase.Canceled)
+            {
+                if (Input.GetTouch(0).phase == TouchPhase.Canceled)
+                {
+                    GUIElement h = gLayer.HitTest(Input.GetTouch(0).position);
+                    if (h) h.SendMessage("OnMouseDown");
+                }
+            }
+        }
+    }
+}

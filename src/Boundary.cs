@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Rectangle given by its min and max corners. Both corners start at the origin.
+/// </summary>
+public class Boundary
+{
+    public Vector2 min = Vector2.zero;
+    public Vector2 max = Vector2.zero;
+}
