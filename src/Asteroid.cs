@@ -65,9 +65,9 @@ public class Asteroid : MonoBehaviour
         if (gameObject.tag == "AsteroidSm")
         {
             // Only small asteroids drift vertically, which spreads the three fragments apart.
-            transform.Translate(0, smrand * moveSpeed * Time.deltaTime, 0);
+            transform.Translate(0, smrand * moveSpeed * Time.deltaTime, 0, Space.World);
         }
-        transform.Translate(moveSpeed * Time.deltaTime, 0, 0);
+        transform.Translate(moveSpeed * Time.deltaTime, 0, 0, Space.World);
         transform.Rotate(0, 0, rand * Time.deltaTime);
         if (health <= 0)
         {

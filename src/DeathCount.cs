@@ -17,6 +17,7 @@ public class DeathCount : MonoBehaviour {
         if (deathCount >= 1)
         {
             OnDestroy();
+            enabled = false;
         }
     }
 

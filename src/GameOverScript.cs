@@ -44,11 +44,13 @@ public class GameOverScript : MonoBehaviour
     {
         if (GUI.Button(Retry, retryB))
         {
+            Time.timeScale = 1;
             Application.LoadLevel("House");
         }
 
         if (GUI.Button(Menu, menuB))
         {
+            Time.timeScale = 1;
             Application.LoadLevel("StartMenu");
         }
     }

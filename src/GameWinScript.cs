@@ -43,11 +43,13 @@ public class GameWinScript : MonoBehaviour
 
         if (GUI.Button(Retry, "Retry"))
         {
+            Time.timeScale = 1;
             Application.LoadLevel("House");
         }
 
         if (GUI.Button(Menu, "Menu"))
         {
+            Time.timeScale = 1;
             Application.LoadLevel("StartMenu");
         }
     }

@@ -67,6 +67,7 @@ public class PlayerControl : MonoBehaviour {
 			float x = Random.value * shakeAmount;
 			cams.transform.position = new Vector3(x, x, -10);
 			shake -= Time.deltaTime * decreaseFactor;
+			stopShake = true;
 		}
 		else if (shake <= 0 && stopShake)
 		{

@@ -19,5 +19,10 @@ public class PlayerInteraction : MonoBehaviour {
 			deathCount.deathCount += 1;
 			transform.position = spawnPoint.position;
 		}
+		else if(coll.gameObject.tag == "Exit")
+		{
+			// Reaching the exit shows the victory screen on it.
+			coll.gameObject.AddComponent<GameWinScript>();
+		}
 	}
 }
