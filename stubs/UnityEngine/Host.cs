@@ -51,7 +51,8 @@ namespace UnityEngine
 
         public static void Touch(float x, float y)
         {
-            var phase = Input.current.Length == 0 ? TouchPhase.Began : TouchPhase.Moved;
+            // A touch that no frame has seen yet is still beginning.
+            var phase = Input.current.Length == 0 || Input.current[0].phase == TouchPhase.Began ? TouchPhase.Began : TouchPhase.Moved;
             Input.current = new[] { new Touch { position = new Vector2(x, y), phase = phase } };
         }
 
