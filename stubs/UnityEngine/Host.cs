@@ -58,7 +58,7 @@ namespace UnityEngine
 
         public static void Lift() => EndTouch(TouchPhase.Ended);
         public static void Cancel() => EndTouch(TouchPhase.Canceled);
-        
+
         static void EndTouch(TouchPhase phase)
         {
             if (Input.current.Length > 0) Input.current[0].phase = phase;
