@@ -16,12 +16,12 @@ public class DeathCount : MonoBehaviour {
         // object.
         if (deathCount >= 1)
         {
-            OnDestroy();
+            GameOver();
             enabled = false;
         }
     }
 
-    void OnDestroy()
+    void GameOver()
     {
         Time.timeScale = 0;
         transform.parent.gameObject.AddComponent<GameOverScript>();

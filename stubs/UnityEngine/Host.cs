@@ -183,7 +183,12 @@ namespace UnityEngine
             var g = (GameObject)obj;
             Scene.Remove(g);
             foreach (var child in g.transform.children.ToArray()) Kill(child.gameObject);
-            foreach (var part in g.components) part.destroyed = true;
+            // Each script on it is sent OnDestroy, once.
+            foreach (var part in g.components.ToArray())
+            {
+                if (part is MonoBehaviour b && !b.destroyed) Call(b, "OnDestroy");
+                part.destroyed = true;
+            }
         }
 
         // Clones the object that holds the original, with its children and components, into the
