@@ -9,15 +9,15 @@ public class BattleMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Forwards a touch to the GUI element under it by sending OnMouseDown.
+    /// Forwards a touch, as it begins, to the GUI element under it by sending OnMouseDown.
     /// </summary>
     void Update()
     {
         if (Input.touchCount > 0)
         {
-            if (Input.GetTouch(0).phase == TouchPhase.Canceled)
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                if (Input.GetTouch(0).phase == TouchPhase.Canceled)
+                if (Input.GetTouch(0).phase == TouchPhase.Began)
                 {
                     GUIElement h = gLayer.HitTest(Input.GetTouch(0).position);
                     if (h) h.SendMessage("OnMouseDown");

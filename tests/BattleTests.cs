@@ -238,9 +238,10 @@ public class BattleTests
         Play.Load("Battle", ("lineNumber", 4));
         Play.Get<Enemy>("Enemy").enemyHull = 0;
         Host.Step();
-        // A cancelled touch on Quit counts as a click.
+        // A tap on Quit counts as a click.
         Host.Touch(330, 245);
-        Host.Cancel();
+        Host.Step();
+        Host.Lift();
         Host.Step();
         Assert.Equal((5, 1, false), (PlayerPrefs.GetInt("lineNumber"), PlayerPrefs.GetInt("continue"), PlayerPrefs.HasKey("battleScore")));
         Assert.Equal(1, Time.timeScale);
