@@ -28,10 +28,10 @@ public class GUITextureScale : MonoBehaviour
         }
         else
         {
-            h2 = w1 / (widthSize);
-            w2 = h2 / g;
+            w2 = w1 / (widthSize);
+            h2 = w2 / g;
         }
-        guiTexture.pixelInset = new Rect(0, 0, h2, w2);
+        guiTexture.pixelInset = new Rect(0, 0, w2, h2);
     }
 
     // Update is called once per frame
