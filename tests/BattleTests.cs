@@ -229,9 +229,9 @@ public class BattleTests
         Assert.Equal(new string('I', 20), Text("EnemyHull"));
         Assert.Equal("3", Text("EnemiesLeft"));
         Assert.Equal(17, Play.Get<GUIText>("EnemiesLabel").fontSize);
-        Assert.Equal(new Rect(0, 0, 100, 50), Play.Get<GUITexture>("Frame").pixelInset);
-        // A texture no wider in aspect than the screen scales both sides by its aspect.
         var frame = Play.Get<GUITexture>("Frame");
+        Assert.Equal(new Rect(0, 0, 100, 50), frame.pixelInset);
+        // A texture no wider in aspect than the screen scales both sides by its aspect.
         frame.texture = new Texture2D(32, 64);
         var scale = frame.gameObject.AddComponent<GUITextureScale>();
         (scale.widthSize, scale.heightSize) = (8, 8);
