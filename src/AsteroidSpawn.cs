@@ -5,7 +5,7 @@ public class AsteroidSpawn : MonoBehaviour
 
     public Rigidbody2D asteroid;
     public Rigidbody2D asteroidInstance;
-    Vector3 bulletPosition;
+    Vector3 asteroidPosition;
 
     // Use this for initialization
     void Start()
@@ -23,7 +23,7 @@ public class AsteroidSpawn : MonoBehaviour
     void Initiate()
     {
         // Asteroids enter at the left edge, x = -10, at a random height.
-        bulletPosition = new Vector3(-10f, Random.Range(-4.5f, 4f));
-        asteroidInstance = Instantiate(asteroid, bulletPosition, Quaternion.identity) as Rigidbody2D;
+        asteroidPosition = new Vector3(-10f, Random.Range(-4.5f, 4f));
+        asteroidInstance = Instantiate(asteroid, asteroidPosition, Quaternion.identity) as Rigidbody2D;
     }
 }

@@ -17,18 +17,18 @@ public class EnemyHPGUI : MonoBehaviour {
     void Update()
     {
 
-        string ChncNum = string.Empty;
+        string hp = string.Empty;
         // One bar per two points, rounded up: 80 shield gives 40 bars and 5 gives 3. Zero or below
         // shows nothing.
         for (int i = 0; i < enemy.enemyHealth; i++)
         {
             if (i % 2 == 0)
             {
-                ChncNum += "I";
+                hp += "I";
             }
 
         }
 
-        guiText.text = ChncNum;
+        guiText.text = hp;
     }
 }

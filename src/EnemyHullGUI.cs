@@ -33,17 +33,17 @@ public class EnemyHullGUI : MonoBehaviour {
             guiText.color = Color.red;
         }
 
-        string ChncNum = string.Empty;
+        string hp = string.Empty;
         // Same bar rule as the shield display: 40 hull gives 20 bars.
         for (int i = 0; i < enemy.enemyHull; i++)
         {
             if (i % 2 == 0)
             {
-                ChncNum += "I";
+                hp += "I";
             }
 
         }
 
-        guiText.text = ChncNum;
+        guiText.text = hp;
     }
 }

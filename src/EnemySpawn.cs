@@ -18,7 +18,7 @@ public class EnemySpawn : MonoBehaviour {
     public Transform spawn6;
     public Transform spawn7;
 
-    private float startTime;
+    private float timeSinceSpawn;
     public float endTime;
 
 	// Use this for initialization
@@ -26,17 +26,17 @@ public class EnemySpawn : MonoBehaviour {
 	{
         // Starting at 3 means the first spawn comes after endTime minus 3 seconds, or on the first
         // frame if endTime is 3 or less.
-        startTime = 3;
+        timeSinceSpawn = 3;
 	}
 	
 	// Update is called once per frame
 	void Update () 
 	{
-            startTime += Time.deltaTime;
-            if (startTime >= endTime)
+            timeSinceSpawn += Time.deltaTime;
+            if (timeSinceSpawn >= endTime)
             {
                 spawnUnit();
-                startTime = 0;
+                timeSinceSpawn = 0;
                 // Shrinking stops once endTime drops under 1, so the interval settles just below 1
                 // s.
                 if (endTime >= 1)

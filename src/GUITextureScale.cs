@@ -9,29 +9,28 @@ public class GUITextureScale : MonoBehaviour
     public float heightSize;
     void Start()
     {
-        float t1 = guiTexture.texture.height;
-        float t2 = guiTexture.texture.width;
-        float h1 = Screen.height;
-        float w1 = Screen.width;
+        float textureHeight = guiTexture.texture.height;
+        float textureWidth = guiTexture.texture.width;
+        float screenHeight = Screen.height;
+        float screenWidth = Screen.width;
 
-        float p = w1 / h1;
-        float g = t2 / t1;
-        float w2, h2;
+        float screenAspect = screenWidth / screenHeight;
+        float textureAspect = textureWidth / textureHeight;
+        float width, height;
 
-        // p is the screen's width/height and g the texture's. If the texture is no wider in aspect
-        // than the screen, both sides scale by g. Otherwise the size comes from screen width
-        // alone.
-        if (g <= p)
+        // If the texture is no wider in aspect than the screen, both sides scale by textureAspect.
+        // Otherwise the size comes from screen width alone.
+        if (textureAspect <= screenAspect)
         {
-            w2 = w1 * g / (widthSize);
-            h2 = h1 * g/ (heightSize);
+            width = screenWidth * textureAspect / (widthSize);
+            height = screenHeight * textureAspect/ (heightSize);
         }
         else
         {
-            w2 = w1 / (widthSize);
-            h2 = w2 / g;
+            width = screenWidth / (widthSize);
+            height = width / textureAspect;
         }
-        guiTexture.pixelInset = new Rect(0, 0, w2, h2);
+        guiTexture.pixelInset = new Rect(0, 0, width, height);
     }
 
     // Update is called once per frame

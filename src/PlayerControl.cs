@@ -166,8 +166,8 @@ public class PlayerControl : MonoBehaviour {
 	{
 		BattleSounds.Instance.MakeBlastSound();
 		// Knives spawn one unit left of the player and are pushed left.
-		Vector3 shootDir = new Vector3(transform.position.x - 1f, transform.position.y);
-		knifeInstance = Instantiate(knife, shootDir, Quaternion.identity) as Rigidbody2D;
+		Vector3 shootPosition = new Vector3(transform.position.x - 1f, transform.position.y);
+		knifeInstance = Instantiate(knife, shootPosition, Quaternion.identity) as Rigidbody2D;
 			knifeInstance.rigidbody2D.AddForce(Vector2.right * -700);
 	}
 }

@@ -1,12 +1,12 @@
 using UnityEngine;
 
 public class PlayerHPGUI : MonoBehaviour {
-	private PlayerControl enemy;
+	private PlayerControl player;
 
 	// Use this for initialization
 	void Start () {
 	    // Needs an object named Player holding a PlayerControl in the scene.
-	    enemy = GameObject.Find("Player").GetComponent<PlayerControl>();
+	    player = GameObject.Find("Player").GetComponent<PlayerControl>();
 		guiText.fontSize = Screen.width/45;
 			guiText.color = new Color(0,0.8f,1);
 	}
@@ -15,7 +15,7 @@ public class PlayerHPGUI : MonoBehaviour {
 	void Update () {
 		var hp = "";
 		// One bar character per point of health; zero or negative health shows an empty string.
-		for (var i = 0; i < enemy.health; i++)
+		for (var i = 0; i < player.health; i++)
 		{
 			hp += "I";
 		}
