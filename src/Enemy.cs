@@ -145,7 +145,7 @@ public class Enemy : MonoBehaviour {
                 randomY = Random.Range(1f, 2f);
             else
                 randomY = Random.Range(-2f, -1f);
-            moveTimer = (float)Random.Range(0.5f, 1.3f);
+            moveTimer = Random.Range(0.5f, 1.3f);
             moveBool = !moveBool;
         }
         transform.Translate(new Vector3(randomX, randomY) * moveSpeed * Time.deltaTime);

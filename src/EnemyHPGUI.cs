@@ -10,7 +10,7 @@ public class EnemyHPGUI : MonoBehaviour {
         // Needs a scene object named "Enemy".
         enemy = GameObject.Find("Enemy").GetComponent<Enemy>();
         guiText.fontSize = Screen.width / 45;
-        guiText.color = guiText.color = new Color(0f, .8f, 1f);
+        guiText.color = new Color(0f, .8f, 1f);
     }
 
     // Update is called once per frame

@@ -15,7 +15,7 @@ public class Knife: MonoBehaviour
 	void Start()
     {
 		// The projectile is removed 0.9 s after it appears.
-		Destroy(gameObject, 0.9f); //remove projectile after time
+		Destroy(gameObject, 0.9f);
     }
 
 	void Update()
@@ -75,17 +75,15 @@ public class Knife: MonoBehaviour
         else if (col.gameObject.tag == "Asteroid")
         {
             Instantiate(exp, transform.position, Quaternion.identity);
-            Rigidbody2D o = col.gameObject.rigidbody2D;
             // Each hit removes one point. A large asteroid at the default health of 4 takes four
             // hits and then splits.
-            o.gameObject.GetComponent<Asteroid>().health--;
+            col.gameObject.GetComponent<Asteroid>().health--;
             Destroy(gameObject);
         }
         else if (col.gameObject.tag == "AsteroidSm")
         {
             Instantiate(exp, transform.position, Quaternion.identity);
-            Rigidbody2D o = col.gameObject.rigidbody2D;
-            o.gameObject.GetComponent<Asteroid>().health--;
+            col.gameObject.GetComponent<Asteroid>().health--;
             Destroy(gameObject);
         }
     }
