@@ -82,9 +82,9 @@ public class Enemy : MonoBehaviour {
         }
 
 		Vector3 pos = transform.position;
-		// Keeps the ship within x -7 to -4 and y -3.5 to 3.5.
-		pos.x = Mathf.Clamp(transform.position.x, -7.0f, -4.0f);
-		pos.y = Mathf.Clamp(transform.position.y, -3.5f, 3.5f);
+		// Keeps the ship within its bounds, by default x -7 to -4 and y -3.5 to 3.5.
+		pos.x = Mathf.Clamp(transform.position.x, minX, maxX);
+		pos.y = Mathf.Clamp(transform.position.y, minY, maxY);
 		transform.position = pos;
 	}
 
