@@ -172,8 +172,10 @@ namespace UnityEngine
 
         internal static void Destroy(Object obj, float delay) => doomed.Add((obj, time + delay));
 
+        // An object already destroyed, such as a child of one destroyed before it, is passed over.
         static void Kill(Object obj)
         {
+            if (obj.destroyed) return;
             obj.destroyed = true;
             if (obj is Component c)
             {
@@ -183,12 +185,8 @@ namespace UnityEngine
             var g = (GameObject)obj;
             Scene.Remove(g);
             foreach (var child in g.transform.children.ToArray()) Kill(child.gameObject);
-            // Each script on it is sent OnDestroy, once.
-            foreach (var part in g.components.ToArray())
-            {
-                if (part is MonoBehaviour b && !b.destroyed) Call(b, "OnDestroy");
-                part.destroyed = true;
-            }
+            g.SendMessage("OnDestroy");
+            foreach (var part in g.components) part.destroyed = true;
         }
 
         // Clones the object that holds the original, with its children and components, into the
